@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+
+namespace Tormebex
+{
+    public class Date : DataType
+    {
+        private DateTime CurrentDate;
+
+        public Date() => this.CurrentDate = DateTime.Now;
+
+        public Date(DateTime dt) => this.CurrentDate = dt;
+
+        public override void Init(byte[] bts)
+        {
+            if (bts.Length < 7)
+                return;
+            int length = DataType.ReceiveStartBytes.Length;
+            int num1 = DataType.ReceiveEndBytes.Length;
+            int num2 = length + DataType.AdressBytesLen + DataType.CommandBytesLen + DataType.CheckValueBytesLen + num1;
+            base.Init(bts);
+            this.DataBytes = bts.Skip(length + DataType.AdressBytesLen + DataType.CommandBytesLen).Take(bts.Length - num2).ToArray();
+        }
+
+        public void SetDatas(DateTime dtSet)
+        {
+            byte year = (byte) (dtSet.Year / 100);
+            byte num1 = (byte) (dtSet.Year % 1000);
+            byte dayOfWeek = (byte) dtSet.DayOfWeek;
+            byte month = (byte) dtSet.Month;
+            byte day = (byte) dtSet.Day;
+            byte hour = (byte) dtSet.Hour;
+            byte minute = (byte) dtSet.Minute;
+            byte second = (byte) dtSet.Second;
+            this.DataBytes = new byte[9] {
+        (byte) 8,
+        year,
+        num1,
+        month,
+        day,
+        dayOfWeek,
+        hour,
+        minute,
+        second
+      };
+        }
+
+        public override string ToString() => this.CurrentDate.ToString();
+
+        public override byte[] DataBytes
+        {
+            get => base.DataBytes;
+            set => base.DataBytes = value;
+        }
+
+        public static byte[] DateTimeToBytes(DateTime dtNow)
+        {
+            byte[] numArray = new byte[8];
+            numArray[0] = (byte) (dtNow.Year / 100);
+            numArray[1] = (byte) (dtNow.Year % 100);
+            numArray[2] = (byte) dtNow.Month;
+            numArray[3] = (byte) dtNow.Day;
+            switch (dtNow.DayOfWeek)
+            {
+                case DayOfWeek.Sunday:
+                    numArray[4] = (byte) 7;
+                    break;
+                default:
+                    numArray[4] = (byte) dtNow.DayOfWeek;
+                    break;
+            }
+            numArray[5] = (byte) dtNow.Hour;
+            numArray[6] = (byte) dtNow.Minute;
+            numArray[7] = (byte) dtNow.Second;
+            return numArray;
+        }
+    }
+}

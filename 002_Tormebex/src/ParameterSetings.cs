@@ -1,0 +1,84 @@
+namespace Tormebex
+{
+    public class ParameterSetings : DataType
+    {
+        private double closingtime;
+        private int counttime;
+        private double delaytime;
+        private int tacttime;
+
+        public ParameterSetings()
+        {
+            this.tacttime = 0;
+            this.counttime = 0;
+            this.delaytime = 0.0;
+            this.closingtime = 0.0;
+        }
+
+        public ParameterSetings(int stepTime, double delayTime, double closingTime)
+        {
+            this.tacttime = 0;
+            this.counttime = 0;
+            this.delaytime = 0.0;
+            this.closingtime = 0.0;
+            this.DelayTime = delayTime * 100.0;
+            this.ClosingTime = closingTime * 100.0;
+            this.DataBytes = new byte[7] {
+        (byte) 6,
+        (byte) (stepTime / 256),
+        (byte) (stepTime % 256),
+        (byte) (this.DelayTime / 256.0),
+        (byte) (this.DelayTime % 256.0),
+        (byte) (this.ClosingTime / 256.0),
+        (byte) (this.ClosingTime % 256.0)
+      };
+        }
+
+        public ParameterSetings(int tacttime, int counttime, int delaytime, int closingtime)
+        {
+            this.tacttime = 0;
+            this.counttime = 0;
+            this.delaytime = 0.0;
+            this.closingtime = 0.0;
+            this.TactTime = tacttime * 10;
+            this.CountTime = counttime;
+            this.DelayTime = (double)(delaytime * 100);
+            this.ClosingTime = (double)(closingtime * 100);
+            this.DataBytes = new byte[9] {
+        (byte) 8,
+        (byte) (this.TactTime / 256),
+        (byte) (this.TactTime % 256),
+        (byte) (this.CountTime / 256),
+        (byte) (this.CountTime % 256),
+        (byte) (this.DelayTime / 256.0),
+        (byte) (this.DelayTime % 256.0),
+        (byte) (this.ClosingTime / 256.0),
+        (byte) (this.ClosingTime % 256.0)
+      };
+        }
+
+        public double ClosingTime
+        {
+            get => this.closingtime;
+            set => this.closingtime = value;
+        }
+
+        public int CountTime
+        {
+            get => this.counttime;
+            set => this.counttime = value;
+        }
+
+        public double DelayTime
+        {
+            get => this.delaytime;
+            set => this.delaytime = value;
+        }
+
+        public int TactTime
+        {
+            get => this.tacttime;
+            set => this.tacttime = value;
+        }
+    }
+}
