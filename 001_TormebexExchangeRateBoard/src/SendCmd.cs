@@ -76,6 +76,8 @@ namespace Tormebex.ExchangeRateBoard
             if (_commCmd == null) _commCmd = new SendCommand("COM1", 19200, 8, System.IO.Ports.StopBits.One, System.IO.Ports.Parity.None);
             _commCmd.Data = dataBytes;
             _commCmd.AddressBytes = new byte[] { Convert.ToByte(ip) };
+            _commCmd.CommandToSend = Commands.WriteNormalData;
+            _commCmd.Open();
             return _commCmd.Send(500);
         }
 

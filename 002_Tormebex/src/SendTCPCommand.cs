@@ -41,7 +41,7 @@ namespace Tormebex {
 
         public void Initialize(string strIPAddress, int tcpPort) {
             ipDstEndPoint = new IPEndPoint(IPAddress.Parse(strIPAddress), tcpPort);
-            TcpClient = new AsyncTcpSession(ipDstEndPoint);
+            TcpClient = new AsyncTcpSession();
             TcpClient.DataReceived += TcpClient_DataReceived;
         }
 
@@ -55,7 +55,7 @@ namespace Tormebex {
 
         public bool IsConnected { get { return TcpClient.IsConnected; } }
         public bool Connect() {
-            TcpClient.Connect();
+            TcpClient.Connect(ipDstEndPoint);
             return TcpClient.IsConnected;
         }
 
@@ -68,7 +68,7 @@ namespace Tormebex {
 
                 if (TcpClient.IsConnected == false) {
                     try {
-                        TcpClient.Connect();
+                        TcpClient.Connect(ipDstEndPoint);
                     }
                     catch {
 

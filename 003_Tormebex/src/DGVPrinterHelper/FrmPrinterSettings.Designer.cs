@@ -870,6 +870,7 @@ namespace DGVPrinterHelper
         private System.Windows.Forms.GroupBox gbxSubTitle;
         private System.Windows.Forms.Label lblSubTitleForeColor;
         private DevComponents.DotNetBar.PanelEx pnlSubTitleFont;
+        private DevComponents.DotNetBar.PanelEx pnlFooterFont;
         private System.Windows.Forms.Label lblSubTitleBackColor;
         private System.Windows.Forms.TextBox txtSubTitle;
         private System.Windows.Forms.GroupBox gbxSubTitleAlign;
