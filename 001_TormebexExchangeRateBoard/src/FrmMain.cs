@@ -195,6 +195,8 @@ namespace Tormebex.ExchangeRateBoard
 					try
 					{
 						Font = new Font(new FontFamily(fontArr[0]), Convert.ToSingle(fontArr[1]));
+						PerformLayout();
+						panelMain.Height = ClientSize.Height - menuStripMain.Height;
 					}
 					catch { }
 				}

@@ -9,7 +9,7 @@ namespace Tormebex
         public byte[] AutoTurnOnTime = new byte[2];
         private byte byteLength = 10;
         private byte rowCount = 4;
-        private byte[] displayNineDivTen;
+        private byte[] displayNineDivTen = { 0x55, 0x55, 0x55, 0x55 };
         public ChangeState ExchangeState = ChangeState.None;
         public byte[] ExchangeTime = new byte[1];
         public bool IsFirstOnlyOne = false;

@@ -21,8 +21,8 @@ namespace Tormebex
             this.counttime = 0;
             this.delaytime = 0.0;
             this.closingtime = 0.0;
-            this.DelayTime = delayTime * 100.0;
-            this.ClosingTime = closingTime * 100.0;
+            this.DelayTime = System.Math.Round(delayTime * 100.0);
+            this.ClosingTime = System.Math.Round(closingTime * 100.0);
             this.DataBytes = new byte[7] {
         (byte) 6,
         (byte) (stepTime / 256),

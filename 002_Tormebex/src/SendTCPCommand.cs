@@ -47,6 +47,7 @@ namespace Tormebex {
 
         private void TcpClient_DataReceived(object sender, DataEventArgs e) {
             ReturnBytes = e.Data.Skip(e.Offset).Take(e.Length).ToArray();
+            isReceiveFinished = true;
         }
 
         public override byte[] Send(int sleepTime = 1000) {

@@ -19,6 +19,7 @@ namespace LibrariesExample
         public FrmExample()
         {
             Name = "FrmExample";
+            StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(480, 240);
             pnlMovable.Controls.Add(lblMovable);
             Controls.AddRange(new Control[] { pnlMovable, btnPrintSettings, menuStrip });

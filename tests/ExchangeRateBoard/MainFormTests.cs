@@ -28,6 +28,14 @@ public class MainFormTests
         Assert.Equal(new object[] { "Index", "Country", "WeBuy", "WeSell" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
         Assert.Contains("中文", Menu(frm, "languageToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
         frm.Close();
+
+        // 保存的字体（没有 FormSize）：表格区域不能盖住菜单
+        File.WriteAllText("Data.xml", "<?xml version=\"1.0\"?><appSettings><add key=\"Font\" value=\"DejaVu Serif|11\" /></appSettings>");
+        frm = Start();
+        Application.DoEvents();
+        Assert.Equal(11f, frm.Font.Size);
+        Assert.True(Ui.Field<Panel>(frm, "panelMain").Top >= Ui.Field<MenuStrip>(frm, "menuStripMain").Bottom);
+        frm.Close();
     }
 
     [Fact]

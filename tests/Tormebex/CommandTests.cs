@@ -73,7 +73,9 @@ public class CommandTests
         tcp.Connect();
         for (int i = 0; i < 50 && !tcp.IsConnected; i++) Thread.Sleep(100);
         Assert.True(tcp.IsConnected);
-        Assert.Equal(Answer(4, 0x63), tcp.Send(1000));
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        Assert.Equal(Answer(4, 0x63), tcp.Send(5000));
+        Assert.True(watch.ElapsedMilliseconds < 2500);
         tcp.CommandToSend = Commands.ReadNormalData;
         tcp.Data = new byte[] { 2 };
         Assert.Equal(new byte[] { 0x2A, 2, 0x43, 8, 2, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 1 }, tcp.Send(1000).Take(11));
@@ -128,8 +130,10 @@ public class CommandTests
         Assert.Equal(203, new LineType(new string('x', 300), 1).DataBytes.Length);
 
         Assert.Equal(new byte[] { 6, 1, 44, 0, 150, 1, 44 }, new ParameterSetings(300, 1.5, 3).DataBytes);
+        Assert.Equal(new byte[] { 6, 0, 10, 0, 0x71, 0, 0x1D }, new ParameterSetings(10, 1.13, 0.29).DataBytes);
         Assert.Equal(new byte[] { 8, 0, 20, 0, 5, 0, 200, 1, 144 }, new ParameterSetings(2, 5, 2, 4).DataBytes);
 
+        Assert.Equal(new byte[] { 14, 4, 0, 0x55, 0, 0, 0, 0, 0x99, 0, 0x55, 0x55, 0x55, 0x55, 0x55 }, new DimmingParameter().GetBytes());
         var dimming = new DimmingParameter { RowCount = 2, ColumnCount = 3, AutoOnOff = true, ExchangeState = DimmingParameter.ChangeState.Card, IsFirstOnlyOne = false };
         dimming.AutoTurnOnTime = new byte[] { 7, 30 };
         dimming.ExchangeTime = new byte[] { 5 };

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Tormebex.Utils;
 using Xunit;
 
@@ -103,11 +104,13 @@ public class UtilsTests
         Assert.True(Regex.IsDecimalNumber("-1.5"));
         Assert.False(Regex.IsDecimalNumber("12"));
         Assert.False(Regex.IsDecimalNumber("abc"));
+        Assert.False(Regex.IsDecimalNumber("6.85x"));
+        Assert.False(Regex.IsDecimalNumber("x6.85"));
         Assert.True(Regex.IsAllNumber("0123"));
         Assert.False(Regex.IsAllNumber("12a"));
         Assert.False(Regex.IsAllNumber(""));
-        Assert.True(Regex.IsNegativeDecimal("-.5"));
-        Assert.False(Regex.IsNegativeDecimal("5"));
+        Assert.True(new[] { "-1.5", "-.5", "-12." }.All(Regex.IsNegativeDecimal));
+        Assert.DoesNotContain(new[] { "5", "-3", "1.5", "+2.0", "-1.5x" }, Regex.IsNegativeDecimal);
         Assert.True(Regex.IsNumberChar('7'));
         Assert.True(Regex.IsNumberChar('\b'));
         Assert.False(Regex.IsNumberChar('.'));

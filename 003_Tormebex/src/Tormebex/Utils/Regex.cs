@@ -20,7 +20,7 @@ namespace Tormebex.Utils
         {
             // The pattern needs a decimal point: "1.5", "-.5" and "12." match, while "12" does
             // not.
-            return System.Text.RegularExpressions.Regex.Match(strNumber, @"^[-+]{0,1}\d+\.\d*|[-+]{0,1}\d*\.\d+$").Success;
+            return System.Text.RegularExpressions.Regex.Match(strNumber, @"^([-+]{0,1}\d+\.\d*|[-+]{0,1}\d*\.\d+)$").Success;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Tormebex.Utils
         /// </summary>
         public static bool IsNegativeDecimal(string strNumber)
         {
-            return System.Text.RegularExpressions.Regex.Match(strNumber, @"^[-+]{0,1}\d+\.\d*|[-+]{0,1}\d*\.\d+$").Success;
+            return System.Text.RegularExpressions.Regex.Match(strNumber, @"^-(\d+\.\d*|\d*\.\d+)$").Success;
         }
 
         /// <summary>
