@@ -26,7 +26,7 @@ namespace Tormebex
         {
             byte year = (byte) (dtSet.Year / 100);
             byte num1 = (byte) (dtSet.Year % 1000);
-            byte dayOfWeek = (byte) dtSet.DayOfWeek;
+            byte dayOfWeek = (byte) (dtSet.DayOfWeek == DayOfWeek.Sunday ? 7 : (int) dtSet.DayOfWeek);
             byte month = (byte) dtSet.Month;
             byte day = (byte) dtSet.Day;
             byte hour = (byte) dtSet.Hour;

@@ -41,6 +41,7 @@ namespace Tormebex
         //前数据
         private byte[] startbytes;
         private static byte[] CurrentReturnBytes;//最新的返回值
+        private static SendCommCommand current;//正在发送的命令，由它处理返回
         private static StopBits stopbits = StopBits.One;
         private static int writetimeout = 1000;
         public static bool IsOpen
@@ -62,6 +63,7 @@ namespace Tormebex
             SendCommCommand.spSendMachine.WriteTimeout = SendCommCommand.WriteTimeout;
             RetryInterval = 1000;
             SendCommCommand.spSendMachine.StopBits = stopbits;
+            SendCommCommand.spSendMachine.DataReceived += (sender, e) => { if (current != null) current.spSendMachine_DataReceived(sender, e); };
         }
 
         public SendCommCommand()
@@ -232,6 +234,7 @@ namespace Tormebex
             ReturnBytes = null;
             CurrentReturnBytes = null;
             IsReceiveFinished = false;
+            current = this;
             for (int re = 0; re < RetryTimes; re++)
             {
                 SendOnce(bSend);
@@ -260,6 +263,7 @@ namespace Tormebex
             ReturnBytes = null;
             CurrentReturnBytes = null;
             IsReceiveFinished = false;
+            current = this;
             for (int re = 0; re < RetryTimes; re++)
             {
                 SendOnce();
@@ -359,7 +363,7 @@ namespace Tormebex
                         ReturnBytes = null;
                         ReceiveBytes(new ReceiveBytesArgs(CurrentReturnBytes));
                     }
-                    ReturnData.Init(ReturnBytes);
+                    ReturnData.Init(CurrentReturnBytes);
 
                 }
                 catch (InvalidOperationException ex)
@@ -405,7 +409,7 @@ namespace Tormebex
                     if (spSendMachine.IsOpen) throw new InvalidOperationException();
                     spSendMachine.BaudRate = baudrate = value;
                 }
-                double boud = value / 10.0 / 1000.0;
+                double boud = 10.0 * 1000.0 / value;
                 boud = Math.Ceiling(boud);
                 delayTime = (int)boud * 4;
             }

@@ -107,7 +107,7 @@ namespace Tormebex
                     if (spSendMachine.IsOpen) throw new InvalidOperationException();
                     this.spSendMachine.BaudRate = value;
                 }
-                double boud = value / 10.0 / 1000.0;
+                double boud = 10.0 * 1000.0 / value;
                 boud = Math.Ceiling(boud);
                 this.delaytime = (int)boud * Deviation;
                
@@ -302,7 +302,7 @@ namespace Tormebex
 
 
 
-                while (!IsReceiveFinished && sw.ElapsedMilliseconds < WriteTimeout)
+                while (!IsReceiveFinished && sw.ElapsedMilliseconds < sleepTime)
                 { }
                 if (IsReceiveFinished)
                 {

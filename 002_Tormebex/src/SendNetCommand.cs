@@ -29,6 +29,7 @@ namespace Tormebex {
                     try {
                         //开启来接受消息
                         RecvBuffer = new byte[8192];
+                        if (sockReceive != null) sockReceive.Close();
                         sockReceive = new System.Net.Sockets.Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
                         IPEndPoint tmpIpe = new IPEndPoint(IPAddress.Any, value);
                         sockReceive.Bind(tmpIpe);

@@ -13,13 +13,13 @@ namespace Tormebex {
         public static int DefaultSleepTime = -1;
 
         static byte[] RecvBuffer = null;
-        static byte[] ReturnBytes = null;
+        byte[] ReturnBytes = null;
 
         private IPEndPoint ipDstEndPoint = null;     //目标主机地址
 
         AsyncTcpSession TcpClient = null;
 
-        static bool isReceiveFinished = false;
+        bool isReceiveFinished = false;
 
         public bool isExitProcess = false;
 

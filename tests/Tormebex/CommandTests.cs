@@ -79,6 +79,21 @@ public class CommandTests
         tcp.CommandToSend = Commands.ReadNormalData;
         tcp.Data = new byte[] { 2 };
         Assert.Equal(new byte[] { 0x2A, 2, 0x43, 8, 2, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 1 }, tcp.Send(1000).Take(11));
+
+        // 另一个对象的板子不应答：它不能拿到这个对象的应答
+        var silentBoard = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse("127.0.0.32"), 4001);
+        silentBoard.Start();
+        var silent = new SendTCPCommand("127.0.0.32", 4001, 1, Commands.TestCommunication);
+        silent.Connect();
+        for (int i = 0; i < 50 && !silent.IsConnected; i++) Thread.Sleep(100);
+        byte[] silentAnswer = new byte[0];
+        var waiting = new Thread(() => silentAnswer = silent.Send(1500));
+        waiting.Start();
+        Thread.Sleep(300);
+        Assert.NotNull(tcp.Send(1000));
+        waiting.Join();
+        Assert.Null(silentAnswer);
+        silentBoard.Stop();
     }
 
     [Fact]
@@ -91,6 +106,12 @@ public class CommandTests
         serial.Close();
         Assert.NotNull(SendCommand.GetPortNames());
         Assert.Equal("19200", SendCommand.GetCommBaudRates()[6]);
+        // 波特率越低，等下一段数据的时间越长
+        Assert.True(new SendCommand("COM1", 300).DelayTime > new SendCommand("COM1", 115200).DelayTime);
+        SendCommCommand.BaudRate = 1200;
+        int slowDelay = SendCommCommand.delayTime;
+        SendCommCommand.BaudRate = 9600;
+        Assert.True(slowDelay > SendCommCommand.delayTime);
 
         Assert.False(SendCommCommand.Open());
         Assert.False(SendCommCommand.IsOpen);
@@ -105,7 +126,7 @@ public class CommandTests
         var sunday = new DateTime(2026, 12, 20, 10, 11, 12);
         var date = new Date(sunday);
         date.SetDatas(sunday);
-        Assert.Equal(new byte[] { 8, 20, 26, 12, 20, 0, 10, 11, 12 }, date.DataBytes);
+        Assert.Equal(new byte[] { 8, 20, 26, 12, 20, 7, 10, 11, 12 }, date.DataBytes);
         Assert.Equal(new byte[] { 20, 26, 12, 20, 7, 10, 11, 12 }, Date.DateTimeToBytes(sunday));
         Assert.Equal(5, Date.DateTimeToBytes(new DateTime(2026, 12, 18))[4]);
         Assert.Equal(sunday.ToString(), date.ToString());
