@@ -49,7 +49,11 @@ public class MultiLanguageTests
         var open = new ToolStripMenuItem { Name = "mnuOpen" };
         var fileMenu = new ToolStripMenuItem { Name = "mnuFile" };
         fileMenu.DropDownItems.Add(open);
+        // 分隔符、运行时加的无名项、顶层文本框和无名节点都不能打断翻译
+        fileMenu.DropDownItems.Add(new ToolStripSeparator());
+        fileMenu.DropDownItems.Add("recent.txt");
         menu.Items.Add(fileMenu);
+        menu.Items.Add(new ToolStripTextBox());
         var panel = new Panel();
         var go = new Button { Name = "btnGo" };
         panel.Controls.Add(go);
@@ -62,6 +66,7 @@ public class MultiLanguageTests
         list.Items.Add(new ListViewItem { Name = "itemOne" });
         var tree = new TreeView();
         tree.Nodes.Add("nodeRoot", "").Nodes.Add("nodeChild", "");
+        tree.Nodes.Add("added at run time");
         form.Controls.AddRange(new Control[] { panel, grid, status, list, tree, menu });
 
         var language = new MultiLanguage.MultiLanguage(form, file, "Demo");

@@ -503,11 +503,11 @@ namespace MovableController {
 		}
 
 		/// <summary>
-		/// Setting the clip to the primary screen bounds releases the drag clip. Clearing both
+		/// Setting an empty clip frees the cursor on every screen. Clearing both
 		/// flags lets MouseMove update the cursor shape again.
 		/// </summary>
 		void AttachedControl_MouseUp(object sender, MouseEventArgs e) {
-			Cursor.Clip = Screen.PrimaryScreen.Bounds;
+			Cursor.Clip = Rectangle.Empty;
 			this.IsDraggingForResizing = false;
 			this.IsDraggingForMove = false;
 		}

@@ -158,12 +158,12 @@ namespace MultiLanguage
         /// <param name="tsi">菜单名</param>
         private void FindMenuItem(ToolStripMenuItem tsi)
         {
-            XmlNode node = FormNode.SelectSingleNode(tsi.Name);
+            XmlNode node = tsi.Name.Length > 0 ? FormNode.SelectSingleNode(tsi.Name) : null;
             if (node != null)
             {
                 tsi.Text = node.Attributes[Language].Value.Trim();
             }
-            foreach (ToolStripMenuItem t in tsi.DropDownItems)
+            foreach (ToolStripMenuItem t in tsi.DropDownItems.OfType<ToolStripMenuItem>())
             {
                 if (t.DropDownItems.Count > 0)
                 {
@@ -175,7 +175,7 @@ namespace MultiLanguage
 
                   t.Enabled = false;
                 }
-              XmlNode xmlnode = FormNode.SelectSingleNode(t.Name);
+              XmlNode xmlnode = t.Name.Length > 0 ? FormNode.SelectSingleNode(t.Name) : null;
               if (xmlnode != null)
               {
                   t.Text = xmlnode.Attributes[Language].Value.Trim();
@@ -310,7 +310,7 @@ namespace MultiLanguage
 
         private void LoadTreeNodeLanguage(TreeNode tn)
         {
-            XmlNode node = FormNode.SelectSingleNode(tn.Name);
+            XmlNode node = tn.Name.Length > 0 ? FormNode.SelectSingleNode(tn.Name) : null;
             if (node != null)
                 tn.Text = node.Attributes[Language].Value.Trim();
 
@@ -468,7 +468,7 @@ namespace MultiLanguage
 			{
 			    if (FormNode == null)
 			        LoadLanguage();
-                XmlNode node = xml.SelectSingleNode("Root").ChildNodes[1].SelectSingleNode(strFormName).SelectSingleNode(MsgName);
+                XmlNode node = xml.SelectSingleNode("Root").SelectSingleNode(ProjectName).SelectSingleNode(strFormName).SelectSingleNode(MsgName);
 			    if (node != null)
 			    {
 			        return node.Attributes[Language].Value.Trim().Replace(@"\n", System.Environment.NewLine);
@@ -531,6 +531,7 @@ namespace MultiLanguage
                 }
             }
             m_srReader = new StreamReader(LanguageFile, Encoding.UTF8);
+            m_srReader.Close();
             LanguageEncode = strEncoding;
             xml.Load(LanguageFile);
         }
@@ -691,8 +692,9 @@ namespace MultiLanguage
             {
                 ToolStripItem ms = m.Items[i];
                 ToolStripMenuItem MenuItem = new ToolStripMenuItem();
-                MenuItem = (ToolStripMenuItem)ms;
-                XmlNode node = FormNode.SelectSingleNode(MenuItem.Name);
+                MenuItem = ms as ToolStripMenuItem;
+                if (MenuItem == null) continue;
+                XmlNode node = MenuItem.Name.Length > 0 ? FormNode.SelectSingleNode(MenuItem.Name) : null;
                 if (node != null)
                 {
                     MenuItem.Text = node.Attributes[Language].Value.Trim();
@@ -714,7 +716,7 @@ namespace MultiLanguage
             {
                 ToolStripItem stt = sts.Items[i];
 
-                XmlNode node = FormNode.SelectSingleNode(stt.Name);
+                XmlNode node = stt.Name.Length > 0 ? FormNode.SelectSingleNode(stt.Name) : null;
                 if (node != null)
                 {
                     stt.Text = node.Attributes[Language].Value.Trim();
