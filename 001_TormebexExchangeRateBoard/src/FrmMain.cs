@@ -149,7 +149,7 @@ namespace Tormebex.ExchangeRateBoard
 					break;
 				default:
 					MessageBox.Show("Unsupported communication mode!\t Only Comm and Tcp/Ip mode supported.");
-					this.Close();
+					Environment.Exit(1);
 					break;
 			}
 
@@ -172,7 +172,7 @@ namespace Tormebex.ExchangeRateBoard
 				foreach (var item in rows)
 				{
 					if (string.IsNullOrEmpty(item)) continue;
-					string[] row = item.Split(_dotChar, ',');
+					string[] row = item.Split(_dotChar);
 					dgvBoardModel.Rows.Add(row);
 				}
 			}

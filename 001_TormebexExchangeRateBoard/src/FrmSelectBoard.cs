@@ -59,7 +59,11 @@ namespace Tormebex.ExchangeRateBoard
         {
             XmlFiles xml = new XmlFiles(_strXmlFile);
             string strBoardsInfo = xml.GetValue("Boards");
-            if (string.IsNullOrEmpty(strBoardsInfo)) return;
+            if (string.IsNullOrEmpty(strBoardsInfo))
+            {
+                Language.LoadLanguage(this);
+                return;
+            }
 
             string[] arrBoardsInfo = strBoardsInfo.Split(',',';');
             foreach (string info in arrBoardsInfo)
@@ -201,7 +205,7 @@ namespace Tormebex.ExchangeRateBoard
                         {
                             try
                             {
-                                datas.Add(row.Cells[i].Value.ToString());
+                                datas.Add(Convert.ToString(row.Cells[i].Value));
                             }
                             catch { }
                         }

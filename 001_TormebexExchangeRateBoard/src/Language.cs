@@ -25,7 +25,7 @@ namespace Tormebex.ExchangeRateBoard
         {
             if (con == null) return;
             if (con.GetType() == typeof(TextBox)) return;
-            if (con.GetType() == typeof(Form))
+            if (con is Form)
             {
                 string formname = GetXmlValue(con.Name.Trim('&'), strXmlFile);
                 if (formname != null) con.Text = formname;

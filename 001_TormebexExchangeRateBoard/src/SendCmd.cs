@@ -134,7 +134,7 @@ namespace Tormebex.ExchangeRateBoard
             foreach (byte b in bytes)
             {
                 if (b < 0x0A) str += b.ToString();
-                else if (b > 0x0A) str += string.Format(".{0}", b - 0x00A);
+                else if (b >= 0x10) str += string.Format("{0}.", b - 0x010);
             }
 
             if (string.IsNullOrEmpty(str)) return 0;
@@ -150,7 +150,8 @@ namespace Tormebex.ExchangeRateBoard
                 com.Data = new byte[] { (byte)i };
                 byte[] dataBytes = com.Send(500);
 
-                datas.Add(BytesToFloat(dataBytes));
+                if (dataBytes == null) return null;
+                datas.Add(BytesToFloat(dataBytes.Skip(5).Take(6).ToArray()));
             }
 
             return datas;
@@ -203,7 +204,7 @@ namespace Tormebex.ExchangeRateBoard
             bytes.Add(Convert.ToByte(temp.Substring(2)));
             bytes.Add((byte)System.DateTime.Now.Month);
             bytes.Add((byte)System.DateTime.Now.Day);
-            bytes.Add((byte)System.DateTime.Now.DayOfWeek);
+            bytes.Add((byte)(System.DateTime.Now.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)System.DateTime.Now.DayOfWeek));
             bytes.Add((byte)System.DateTime.Now.Hour);
             bytes.Add((byte)System.DateTime.Now.Minute);
             bytes.Add((byte)System.DateTime.Now.Second);

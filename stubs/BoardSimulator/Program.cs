@@ -140,7 +140,7 @@ namespace BoardSimulator
                         List<byte[]> kept;
                         if (!rows[board].TryGetValue(row, out kept)) kept = new List<byte[]>();
                         var answer = new List<byte> { (byte)(6 * kept.Count + 2), row };
-                        foreach (byte[] value in kept) answer.AddRange(EncodeForReading(value));
+                        foreach (byte[] value in kept) answer.AddRange(value);
                         Print("{0} read row {1}", board, row);
                         return Reply(row, command, answer.ToArray());
                 }
@@ -148,7 +148,7 @@ namespace BoardSimulator
             return Reply(address, command, new byte[0]);
         }
 
-        /// <summary>写入的格式：0-9 为数字，0x0A 为空白，数字 + 0x10 表示其后有小数点</summary>
+        /// <summary>写入和读出的格式：0-9 为数字，0x0A 为空白，数字 + 0x10 表示其后有小数点</summary>
         static string DecodeWritten(byte[] value)
         {
             string text = "";
@@ -158,22 +158,6 @@ namespace BoardSimulator
                 else if (b >= 0x10 && b < 0x1A) text += (b - 0x10) + ".";
             }
             return text;
-        }
-
-        /// <summary>读出的格式：0-9 为数字，0x0A 为空白，0x0A + d 表示小数点后跟数字 d</summary>
-        static byte[] EncodeForReading(byte[] value)
-        {
-            var bytes = new List<byte>();
-            bool point = false;
-            foreach (byte b in value)
-            {
-                if (b == 0x0A) continue;
-                byte digit = (byte)(b >= 0x10 ? b - 0x10 : b);
-                bytes.Add(point ? (byte)(0x0A + digit) : digit);
-                point = b >= 0x10;
-            }
-            while (bytes.Count < 6) bytes.Insert(0, 0x0A);
-            return bytes.ToArray();
         }
     }
 }

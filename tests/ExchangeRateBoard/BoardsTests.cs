@@ -96,10 +96,13 @@ public class BoardsTests
             var grid = Ui.Field<DataGridView>(frm, "dgvBoardModel");
             grid.ClearSelection();
             grid.Rows[2].Selected = true;
+            // 空单元格（null）也占一个值的位置
+            grid.Rows[2].Cells["WeBuy"].Value = null;
+            grid.Rows[2].Cells["WeSell"].Value = "7.5";
             SendThrough(Ui.Field<Button>(frm, "btnSelToBoard").PerformClick, "127.0.0.21");
             var sent = Frames(first);
             Assert.Single(sent);
-            Assert.Equal(new byte[] { 0x3A, 1, 0x63, 13, 2, 0x0A, 0x0A, 0x0A, 0x0A, 0x17, 5, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A }, sent[0].Take(17));
+            Assert.Equal(new byte[] { 0x3A, 1, 0x63, 13, 2, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 0x0A, 0x17, 5 }, sent[0].Take(17));
             Assert.Empty(Frames(second));
 
             SendThrough(Ui.Field<Button>(frm, "btnAllToBoard").PerformClick, "127.0.0.21", "127.0.0.22");
@@ -126,10 +129,18 @@ public class BoardsTests
             SendThrough(Ui.Field<ToolStripMenuItem>(frm, "updateBoardsDateTimeToolStripMenuItem").PerformClick, "127.0.0.22");
             Assert.Empty(Frames(first));
             byte[] frame = Frames(second).Single();
-            Assert.Equal(new byte[] { 0x3A, 1, 0x74, 8, (byte)(now.Year / 100), (byte)(now.Year % 100), (byte)now.Month, (byte)now.Day, (byte)now.DayOfWeek, (byte)now.Hour },
+            Assert.Equal(new byte[] { 0x3A, 1, 0x74, 8, (byte)(now.Year / 100), (byte)(now.Year % 100), (byte)now.Month, (byte)now.Day, (byte)(now.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)now.DayOfWeek), (byte)now.Hour },
                 frame.Take(10));
             frm.Close();
         }
+    }
+
+    [Fact]
+    public void BoardDigitsAreReadAsWrittenAndNoAnswerGivesNoValues()
+    {
+        Assert.Equal(6.85f, SendCmd.BytesToFloat(Usd.Take(6).ToArray()));
+        Assert.Equal(7.05f, SendCmd.BytesToFloat(new byte[] { 0x0A, 0x0A, 0x0A, 0x17, 0, 5 }));
+        Assert.Null(SendCmd.GetValues("127.0.0.29", 1));
     }
 
     [Fact]

@@ -55,6 +55,7 @@ public class MainFormTests
 
         grid.Rows[1].Cells["Country"].Value = "USD";
         grid.Rows[1].Cells["WeBuy"].Value = "6.85";
+        grid.Rows[2].Cells["WeBuy"].Value = "7,05";
         grid.Rows[2].Cells["WeSell"].Value = "7.1";
         Menu(frm, "addColumnToolStripMenuItem").PerformClick();
         grid.Rows[0].Cells[4].Value = "Cash";
@@ -65,7 +66,7 @@ public class MainFormTests
         frm.Close();
 
         var xml = new XmlFiles(Path.Combine(dir, "Data.xml"));
-        Assert.Equal("1|USD|6.85||6.9;2|||7.1;", xml.GetValue("Model"));
+        Assert.Equal("1|USD|6.85||6.9;2||7,05|7.1;", xml.GetValue("Model"));
         Assert.EndsWith("Chinese.xml", xml.GetValue("LanguageFile"));
 
         var again = Start();
@@ -74,6 +75,7 @@ public class MainFormTests
         Assert.Equal(3, grid.RowCount);
         Assert.Equal("Cash", grid.Rows[0].Cells[4].Value);
         Assert.Equal("6.9", grid.Rows[1].Cells[4].Value);
+        Assert.Equal("7,05", grid.Rows[2].Cells["WeBuy"].Value);
         Assert.Equal("7.1", grid.Rows[2].Cells["WeSell"].Value);
         Assert.Equal(11f, again.Font.Size);
         Assert.Equal("汇率板", Menu(again, "boardsToolStripMenuItem").Text);
@@ -118,6 +120,7 @@ public class MainFormTests
 
         Menu(frm, "languageToolStripMenuItem").DropDownItems[0].PerformClick();
         Assert.Equal("发送全部", Ui.Field<Button>(frm, "btnAllToBoard").Text);
+        Assert.Equal("汇率板设置软件", frm.Text);
         Assert.Equal("添加行", Menu(frm, "addRowToolStripMenuItem").Text);
         var manage = new FrmBoardsManage();
         Assert.Equal("批量添加", Ui.Field<Button>(manage, "btnMultiAdd").Text);
