@@ -21,7 +21,7 @@ namespace Tormebex
             this.Name = cmdName;
         }
 
-        public byte ByteValue => (byte) (this.Value ^ 4294967040U);
+        public byte ByteValue => (byte) (this.Value ^ 0xFFFFFF00U);
 
         public string Decription
         {

@@ -5,7 +5,7 @@ namespace Tormebex
 {
     public class DataType
     {
-        private byte[] adddressbytes;
+        private byte[] addressbytes;
         public static readonly int AdressBytesLen = 1;
         private byte[] checkvaluebytes;
         public static readonly int CheckValueBytesLen = 1;
@@ -22,18 +22,17 @@ namespace Tormebex
         public DataType()
         {
             this.startbytes = new byte[0];
-            this.adddressbytes = new byte[0];
+            this.addressbytes = new byte[0];
             this.commandbytes = new byte[0];
             this.databytes = new byte[0];
             this.checkvaluebytes = new byte[0];
             this.endbytes = new byte[0];
-            this.databytes = new byte[0];
         }
 
         public DataType(byte[] btDatas)
         {
             startbytes = new byte[0];
-            adddressbytes = new byte[0];
+            addressbytes = new byte[0];
             commandbytes = new byte[0];
             databytes = new byte[0];
             checkvaluebytes = new byte[0];
@@ -52,16 +51,13 @@ namespace Tormebex
         {
             if (bts == null || bts.Length < 5)
                 return;
-            int length1 = ReceiveStartBytes.Length;
-            int adressBytesLen = AdressBytesLen;
-            int commandBytesLen = CommandBytesLen;
-            int length2 = ReceiveEndBytes.Length;
-            int num = length1 + adressBytesLen + commandBytesLen + 1 + length2;
-            this.StartBytes = bts.Take(length1).ToArray();
-            this.AddressBytes = bts.Skip(length1).Take(AdressBytesLen).ToArray();
-            this.CommandBytes = bts.Skip(length1 + AdressBytesLen).Take(AdressBytesLen).ToArray();
-            this.EndBytes = bts.Reverse().Take(length2).Reverse().ToArray();
-            this.CheckValueBytes = bts.Reverse().Skip(length2).Take(1).Reverse().ToArray();
+            int startLength = ReceiveStartBytes.Length;
+            int endLength = ReceiveEndBytes.Length;
+            this.StartBytes = bts.Take(startLength).ToArray();
+            this.AddressBytes = bts.Skip(startLength).Take(AdressBytesLen).ToArray();
+            this.CommandBytes = bts.Skip(startLength + AdressBytesLen).Take(CommandBytesLen).ToArray();
+            this.EndBytes = bts.Reverse().Take(endLength).Reverse().ToArray();
+            this.CheckValueBytes = bts.Reverse().Skip(endLength).Take(CheckValueBytesLen).Reverse().ToArray();
         }
 
         public virtual void InitDataBytes(byte[] bts) => this.DataBytes = bts;
@@ -75,9 +71,7 @@ namespace Tormebex
                 case "LoadTime":
                     return new Date(DateTime.Now);
                 case "ReadChunk":
-                    return new DataType(new byte[1] {
-            (byte) 40
-          });
+                    return new DataType(new byte[] { 40 });
                 default:
                     return new DataType();
             }
@@ -93,8 +87,8 @@ namespace Tormebex
 
         public byte[] AddressBytes
         {
-            get => this.adddressbytes;
-            set => this.adddressbytes = value;
+            get => this.addressbytes;
+            set => this.addressbytes = value;
         }
 
         public byte[] CheckValueBytes

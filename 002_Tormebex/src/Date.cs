@@ -15,17 +15,16 @@ namespace Tormebex
         {
             if (bts.Length < 7)
                 return;
-            int length = DataType.ReceiveStartBytes.Length;
-            int num1 = DataType.ReceiveEndBytes.Length;
-            int num2 = length + DataType.AdressBytesLen + DataType.CommandBytesLen + DataType.CheckValueBytesLen + num1;
+            int startLength = DataType.ReceiveStartBytes.Length;
+            int nonDataLength = startLength + DataType.AdressBytesLen + DataType.CommandBytesLen + DataType.CheckValueBytesLen + DataType.ReceiveEndBytes.Length;
             base.Init(bts);
-            this.DataBytes = bts.Skip(length + DataType.AdressBytesLen + DataType.CommandBytesLen).Take(bts.Length - num2).ToArray();
+            this.DataBytes = bts.Skip(startLength + DataType.AdressBytesLen + DataType.CommandBytesLen).Take(bts.Length - nonDataLength).ToArray();
         }
 
         public void SetDatas(DateTime dtSet)
         {
-            byte year = (byte) (dtSet.Year / 100);
-            byte num1 = (byte) (dtSet.Year % 1000);
+            byte century = (byte) (dtSet.Year / 100);
+            byte yearOfCentury = (byte) (dtSet.Year % 1000);
             byte dayOfWeek = (byte) (dtSet.DayOfWeek == DayOfWeek.Sunday ? 7 : (int) dtSet.DayOfWeek);
             byte month = (byte) dtSet.Month;
             byte day = (byte) dtSet.Day;
@@ -34,8 +33,8 @@ namespace Tormebex
             byte second = (byte) dtSet.Second;
             this.DataBytes = new byte[9] {
         (byte) 8,
-        year,
-        num1,
+        century,
+        yearOfCentury,
         month,
         day,
         dayOfWeek,

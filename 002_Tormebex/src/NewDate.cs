@@ -7,7 +7,6 @@ namespace Tormebex {
         }
 
         public NewDate(System.DateTime dtNow) {
-            CurrentDate = new System.DateTime();
             CurrentDate = dtNow;
         }
 

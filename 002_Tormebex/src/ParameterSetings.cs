@@ -7,20 +7,10 @@ namespace Tormebex
         private double delaytime;
         private int tacttime;
 
-        public ParameterSetings()
-        {
-            this.tacttime = 0;
-            this.counttime = 0;
-            this.delaytime = 0.0;
-            this.closingtime = 0.0;
-        }
+        public ParameterSetings() {}
 
         public ParameterSetings(int stepTime, double delayTime, double closingTime)
         {
-            this.tacttime = 0;
-            this.counttime = 0;
-            this.delaytime = 0.0;
-            this.closingtime = 0.0;
             this.DelayTime = System.Math.Round(delayTime * 100.0);
             this.ClosingTime = System.Math.Round(closingTime * 100.0);
             this.DataBytes = new byte[7] {
@@ -36,14 +26,10 @@ namespace Tormebex
 
         public ParameterSetings(int tacttime, int counttime, int delaytime, int closingtime)
         {
-            this.tacttime = 0;
-            this.counttime = 0;
-            this.delaytime = 0.0;
-            this.closingtime = 0.0;
             this.TactTime = tacttime * 10;
             this.CountTime = counttime;
-            this.DelayTime = (double)(delaytime * 100);
-            this.ClosingTime = (double)(closingtime * 100);
+            this.DelayTime = delaytime * 100;
+            this.ClosingTime = closingtime * 100;
             this.DataBytes = new byte[9] {
         (byte) 8,
         (byte) (this.TactTime / 256),

@@ -344,7 +344,7 @@ namespace Tormebex
                         spSendMachine.Read(curReadData, 0, curReadData.Length);
                         if (ReturnBytes != null)
                         {
-                            ReturnBytes = ((byte[])ReturnBytes).Concat(curReadData).ToArray();
+                            ReturnBytes = ReturnBytes.Concat(curReadData).ToArray();
                         }
                         else
                         {
@@ -409,9 +409,9 @@ namespace Tormebex
                     if (spSendMachine.IsOpen) throw new InvalidOperationException();
                     spSendMachine.BaudRate = baudrate = value;
                 }
-                double boud = 10.0 * 1000.0 / value;
-                boud = Math.Ceiling(boud);
-                delayTime = (int)boud * 4;
+                double byteTime = 10.0 * 1000.0 / value;
+                byteTime = Math.Ceiling(byteTime);
+                delayTime = (int)byteTime * 4;
             }
         }
 

@@ -107,9 +107,9 @@ namespace Tormebex
                     if (spSendMachine.IsOpen) throw new InvalidOperationException();
                     this.spSendMachine.BaudRate = value;
                 }
-                double boud = 10.0 * 1000.0 / value;
-                boud = Math.Ceiling(boud);
-                this.delaytime = (int)boud * Deviation;
+                double byteTime = 10.0 * 1000.0 / value;
+                byteTime = Math.Ceiling(byteTime);
+                this.delaytime = (int)byteTime * Deviation;
                
             }
         }
@@ -408,7 +408,7 @@ namespace Tormebex
                         spSendMachine.Read(curReadData, 0, curReadData.Length);
                         if (ReturnBytes != null)
                         {
-                            ReturnBytes = ((byte[])ReturnBytes).Concat(curReadData).ToArray();
+                            ReturnBytes = ReturnBytes.Concat(curReadData).ToArray();
 
 
                         }
