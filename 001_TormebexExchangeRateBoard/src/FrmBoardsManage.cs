@@ -27,7 +27,7 @@ namespace Tormebex.ExchangeRateBoard
         private void InitData()
         {
             XmlFiles xml = new XmlFiles(_strXmlFile);
-            string str = xml.GetValue("Boards");
+            string strBoardsInfo = xml.GetValue("Boards");
             if (FrmMain._CommunicationMode == FrmMain.CommunicationMode.Tcpip)
             {
                 cbIsIPAddress.Visible = tbStartIP.Visible = cbIsIPAddress.Checked = true;
@@ -37,18 +37,18 @@ namespace Tormebex.ExchangeRateBoard
                 cbIsIPAddress.Visible = tbStartIP.Visible = cbIsIPAddress.Checked = false;
             }
 
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(strBoardsInfo))
             {
                 Language.LoadLanguage(this);
                 return;
             }
-            string[] strtemp = str.Split(new[] { ',', ';' });
-            foreach (string s in strtemp)
+            string[] arrBoardsInfo = strBoardsInfo.Split(new[] { ',', ';' });
+            foreach (string info in arrBoardsInfo)
             {
-                string[] s1 = s.Split(new[] { ':' });
-                if (s1.Length == 2)
+                string[] arrBoardInfo = info.Split(new[] { ':' });
+                if (arrBoardInfo.Length == 2)
                 {
-                    dgvAddBoards.Rows.Add(s1);
+                    dgvAddBoards.Rows.Add(arrBoardInfo);
                 }
             }
 
@@ -97,13 +97,13 @@ namespace Tormebex.ExchangeRateBoard
 
         private void Save()
         {
-            string str = "";
+            string strBoardsInfo = "";
             foreach (DataGridViewRow row in dgvAddBoards.Rows)
             {
-                str += $"{row.Cells["Address"].Value}:{row.Cells["BoardName"].Value};";
+                strBoardsInfo += $"{row.Cells["Address"].Value}:{row.Cells["BoardName"].Value};";
             }
             XmlFiles xml = new XmlFiles(_strXmlFile);
-            xml.SetValue("Boards", str);
+            xml.SetValue("Boards", strBoardsInfo);
         }
         private void btnSave_Click(object sender, EventArgs e)
         {

@@ -12,8 +12,8 @@ namespace Tormebex.ExchangeRateBoard
 {
 	public partial class FrmMain : Form
 	{
-		private static char _dotChar = '|';
-		private static char _duanpChar = ';';
+		private static char _cellSeparator = '|';
+		private static char _rowSeparator = ';';
 		private string _strXmlFile = "Data.xml";
 
 		public static SendCmd Send;
@@ -42,9 +42,9 @@ namespace Tormebex.ExchangeRateBoard
 				var xmlFile = new XmlFiles(fileName);
 				var languageName = xmlFile.GetValue("LanguageName");
 				if (string.IsNullOrEmpty(languageName)) continue;
-				var menuStrip = languageToolStripMenuItem.DropDownItems.Add(languageName);
-				menuStrip.Tag = f.FullName;
-				menuStrip.Click += languageToolStrip_Click;
+				var menuItem = languageToolStripMenuItem.DropDownItems.Add(languageName);
+				menuItem.Tag = f.FullName;
+				menuItem.Click += languageToolStrip_Click;
 			}
 		}
 
@@ -103,20 +103,20 @@ namespace Tormebex.ExchangeRateBoard
 			{
 				foreach (DataGridViewColumn item in dgvBoardModel.Columns)
 				{
-					strModel += string.Format("{0}{1}", dgvBoardModel.Rows[i].Cells[item.Name].Value, _dotChar);
+					strModel += string.Format("{0}{1}", dgvBoardModel.Rows[i].Cells[item.Name].Value, _cellSeparator);
 				}
-				strModel = strModel.TrimEnd(_dotChar);
-				strModel += _duanpChar.ToString();
+				strModel = strModel.TrimEnd(_cellSeparator);
+				strModel += _rowSeparator.ToString();
 			}
 			string newColumns = "";
 			for (int i = 4; i < dgvBoardModel.ColumnCount; i++)
-				newColumns += string.Format("{0}{1}", dgvBoardModel.Columns[i].HeaderText, _dotChar);
+				newColumns += string.Format("{0}{1}", dgvBoardModel.Columns[i].HeaderText, _cellSeparator);
 
 			string headerTexts = "";
 			for (int i = 0; i < dgvBoardModel.ColumnCount; i++)
-				headerTexts += string.Format("{0}{1}", dgvBoardModel.Rows[0].Cells[i].Value, _dotChar);
+				headerTexts += string.Format("{0}{1}", dgvBoardModel.Rows[0].Cells[i].Value, _cellSeparator);
 
-			string strFont = string.Format("{0}{1}{2}", Font.Name, _dotChar, Font.Size);
+			string strFont = string.Format("{0}{1}{2}", Font.Name, _cellSeparator, Font.Size);
 
 			XmlFiles xmlFile = new XmlFiles(_strXmlFile);
 			xmlFile.SetValue("Font", strFont);
@@ -154,7 +154,7 @@ namespace Tormebex.ExchangeRateBoard
 			}
 
 			string newColumns = xmlFile.GetValue("NewColumns");
-			string[] columns = newColumns.Split(_dotChar);
+			string[] columns = newColumns.Split(_cellSeparator);
 			foreach (var item in columns)
 			{
 				if (!string.IsNullOrEmpty(item.Trim()))
@@ -168,18 +168,18 @@ namespace Tormebex.ExchangeRateBoard
 			string strModel = xmlFile.GetValue("Model");
 			if (!string.IsNullOrEmpty(strModel))
 			{
-				string[] rows = strModel.Split(_duanpChar, '；');
+				string[] rows = strModel.Split(_rowSeparator, '；');
 				foreach (var item in rows)
 				{
 					if (string.IsNullOrEmpty(item)) continue;
-					string[] row = item.Split(_dotChar);
+					string[] row = item.Split(_cellSeparator);
 					dgvBoardModel.Rows.Add(row);
 				}
 			}
 			strModel = xmlFile.GetValue("HeaderTexts");
 			if (!string.IsNullOrEmpty(strModel.Trim()))
 			{
-				string[] HeaderTexts = strModel.Split(_dotChar);
+				string[] HeaderTexts = strModel.Split(_cellSeparator);
 				if (HeaderTexts.Length >= this.dgvBoardModel.ColumnCount)
 				{
 					for (int i = 0; i < this.dgvBoardModel.ColumnCount; i++)
@@ -189,7 +189,7 @@ namespace Tormebex.ExchangeRateBoard
 			strModel = xmlFile.GetValue("Font");
 			if (!string.IsNullOrEmpty(strModel.Trim()))
 			{
-				string[] fontArr = strModel.Split(_dotChar);
+				string[] fontArr = strModel.Split(_cellSeparator);
 				if (fontArr.Length == 2)
 				{
 					try
@@ -226,9 +226,9 @@ namespace Tormebex.ExchangeRateBoard
 			for (int i = 4; i < dgvBoardModel.ColumnCount; i++)
 			{
 				string headerText = dgvBoardModel.Columns[i].HeaderText;
-				var menuStrip = deleteColumnToolStripMenuItem.DropDownItems.Add(headerText);
-				menuStrip.Tag = i;
-				menuStrip.Click += deleteToolStrip_Click;
+				var menuItem = deleteColumnToolStripMenuItem.DropDownItems.Add(headerText);
+				menuItem.Tag = i;
+				menuItem.Click += deleteToolStrip_Click;
 			}
 		}
 		private void deleteToolStrip_Click(object sender, EventArgs e)

@@ -124,10 +124,10 @@ namespace Tormebex.ExchangeRateBoard
             toolStripProgressBar1.Value = 0;
             toolStripProgressBar1.Visible = true;
             btnOK.Enabled = false;
-            new Thread(new ThreadStart(updateTime_)) { IsBackground=true}.Start();
+            new Thread(new ThreadStart(UpdateBoardsTime)) { IsBackground=true}.Start();
         }
 
-        private void updateTime_()
+        private void UpdateBoardsTime()
         {
             foreach (string ip in SelectedAddresses)
             {
@@ -209,7 +209,7 @@ namespace Tormebex.ExchangeRateBoard
                             }
                             catch { }
                         }
-                        byte[] backdata = SendCmd.Action(ip, (byte)row.Index, datas.ToArray());
+                        SendCmd.Action(ip, (byte)row.Index, datas.ToArray());
                         if (InvokeRequired) Invoke(new DeleUpdateProgress(UpdateProgress));
                     }
                 }

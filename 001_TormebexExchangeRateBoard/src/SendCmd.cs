@@ -104,9 +104,8 @@ namespace Tormebex.ExchangeRateBoard
             realBytes.AddRange(bytes.ToArray());
             return realBytes.ToArray();
         }
-        private static byte[] StringDataToBytes(string f, int len)
+        private static byte[] StringDataToBytes(string str, int len)
         {
-            string str = f;
             List<byte> bytes = new List<byte>();
             for (int i = 0; i < str.Length; i++)
             {
@@ -199,9 +198,9 @@ namespace Tormebex.ExchangeRateBoard
         {
             List<byte> bytes = new List<byte>();
 
-            string temp = System.DateTime.Now.Year.ToString();
-            bytes.Add(Convert.ToByte(temp.Substring(0, 2)));
-            bytes.Add(Convert.ToByte(temp.Substring(2)));
+            string year = System.DateTime.Now.Year.ToString();
+            bytes.Add(Convert.ToByte(year.Substring(0, 2)));
+            bytes.Add(Convert.ToByte(year.Substring(2)));
             bytes.Add((byte)System.DateTime.Now.Month);
             bytes.Add((byte)System.DateTime.Now.Day);
             bytes.Add((byte)(System.DateTime.Now.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)System.DateTime.Now.DayOfWeek));
