@@ -288,7 +288,7 @@ namespace DGVPrinterHelper
             this.btnMainTitleFontSet.TabIndex = 9;
             this.btnMainTitleFontSet.Text = "字体设置";
             this.btnMainTitleFontSet.UseVisualStyleBackColor = true;
-            this.btnMainTitleFontSet.Click += new System.EventHandler(this.Button1Click);
+            this.btnMainTitleFontSet.Click += new System.EventHandler(this.BtnMainTitleFontSetClick);
             // 
             // pnlMaintitleFont
             // 

@@ -41,7 +41,7 @@ namespace DGVPrinterHelper
             string strFont = "";
             string strFontName = "";
             string strFontAlign = "";
-            float floadSize = 0;
+            float fontSize = 0;
             var fs = FontStyle.Regular;
             string[] strFullFont = new string[0];
             var xml = new XmlFiles(Application.StartupPath + "\\Printer.xml");
@@ -53,9 +53,9 @@ namespace DGVPrinterHelper
             if (strFullFont.Length > 1)
             {
                 strFontName = strFullFont[0];
-                floadSize = Convert.ToSingle(strFullFont[strFullFont.Length - 1]);
+                fontSize = Convert.ToSingle(strFullFont[strFullFont.Length - 1]);
                 fs = StringToStyle(strFullFont.Skip(1).Take(strFullFont.Length - 2).ToArray());
-                pnlMaintitleFont.Font = new Font(strFontName, floadSize, fs);
+                pnlMaintitleFont.Font = new Font(strFontName, fontSize, fs);
             }
             strFontAlign = xml.GetValue("MainTitleAlign", "Center");
             (gbxMainTitleAlign.Controls["rbtMainTitleAlign" + strFontAlign] as RadioButton).Checked = true;
@@ -68,9 +68,9 @@ namespace DGVPrinterHelper
             if (strFullFont.Length > 1)
             {
                 strFontName = strFullFont[0];
-                floadSize = Convert.ToSingle(strFullFont[strFullFont.Length - 1]);
+                fontSize = Convert.ToSingle(strFullFont[strFullFont.Length - 1]);
                 fs = StringToStyle(strFullFont.Skip(1).Take(strFullFont.Length - 2).ToArray());
-                pnlSubTitleFont.Font = new Font(strFontName, floadSize, fs);
+                pnlSubTitleFont.Font = new Font(strFontName, fontSize, fs);
             }
             strFontAlign = xml.GetValue("SubTitleAlign", "Center");
             (gbxSubTitleAlign.Controls["rbtSubTitleAlign" + strFontAlign] as RadioButton).Checked = true;
@@ -83,9 +83,9 @@ namespace DGVPrinterHelper
             if (strFullFont.Length > 1)
             {
                 strFontName = strFullFont[0];
-                floadSize = Convert.ToSingle(strFullFont[strFullFont.Length - 1]);
+                fontSize = Convert.ToSingle(strFullFont[strFullFont.Length - 1]);
                 fs = StringToStyle(strFullFont.Skip(1).Take(strFullFont.Length - 2).ToArray());
-                pnlFooterFont.Font = new Font(strFontName, floadSize, fs);
+                pnlFooterFont.Font = new Font(strFontName, fontSize, fs);
             }
             strFontAlign = xml.GetValue("FooterAlign", "Center");
             (gbxFooterAlign.Controls["rbtFooterAlign" + strFontAlign] as RadioButton).Checked = true;
@@ -109,7 +109,7 @@ namespace DGVPrinterHelper
         {
         }
 
-        private void Button1Click(object sender, EventArgs e)
+        private void BtnMainTitleFontSetClick(object sender, EventArgs e)
         {
             fontDialog.Font = pnlMaintitleFont.Font;
             fontDialog.ShowDialog(this);
@@ -130,35 +130,30 @@ namespace DGVPrinterHelper
             RadioButton[] rbtFooterAlign = { rbtFooterAlignLeft, rbtFooterAlignCenter, rbtFooterAlignRight };
             RadioButton[] rbtTableAlign = { rbtTableAlignLeft, rbtTableAlignCenter, rbtTableAlignRight };
             RadioButton[] rbtColumnWidthMode = { rbtColumnWidthAuto, rbtColumnWidthData, rbtColumnWidthCell };
-            string rbtMainTitleAlignText = "";
-            string rbtSubTitleAlignText = "";
-            string rbtFooterAlignText = "";
-            string rbtTableAlignText = "";
-            string rbtColumnWidthModeText = "";
 
-            rbtMainTitleAlignText = rbtMainTitleAlign.Where(k => k.Checked).First().Name.Replace("rbtMainTitleAlign", "");
-            rbtSubTitleAlignText = rbtSubTitleAlign.Where(k => k.Checked).First().Name.Replace("rbtSubTitleAlign", "");
-            rbtFooterAlignText = rbtFooterAlign.Where(k => k.Checked).First().Name.Replace("rbtFooterAlign", "");
-            rbtTableAlignText = rbtTableAlign.Where(k => k.Checked).First().Name.Replace("rbtTableAlign", "");
-            rbtColumnWidthModeText = rbtColumnWidthMode.Where(k => k.Checked).First().Name.Replace("rbtColumnWidth", "");
+            string rbtMainTitleAlignText = rbtMainTitleAlign.Where(k => k.Checked).First().Name.Replace("rbtMainTitleAlign", "");
+            string rbtSubTitleAlignText = rbtSubTitleAlign.Where(k => k.Checked).First().Name.Replace("rbtSubTitleAlign", "");
+            string rbtFooterAlignText = rbtFooterAlign.Where(k => k.Checked).First().Name.Replace("rbtFooterAlign", "");
+            string rbtTableAlignText = rbtTableAlign.Where(k => k.Checked).First().Name.Replace("rbtTableAlign", "");
+            string rbtColumnWidthModeText = rbtColumnWidthMode.Where(k => k.Checked).First().Name.Replace("rbtColumnWidth", "");
 
             var xml = new XmlFiles(Application.StartupPath + "\\Printer.xml");
             xml.SetValue("MainTitle", txtMainTitle.Text);
             xml.SetValue("MainTitleBackColor", picMainTitleBackColor.BackColor.ToArgb().ToString());
             xml.SetValue("MainTitleForeColor", picMainTitleForeColor.BackColor.ToArgb().ToString());
-            xml.SetValue("MainTitleFont", pnlMaintitleFont.Font.FontFamily.Name.ToString() + "," + pnlMaintitleFont.Font.Style + "," + (pnlMaintitleFont.Font.Size));
+            xml.SetValue("MainTitleFont", pnlMaintitleFont.Font.FontFamily.Name + "," + pnlMaintitleFont.Font.Style + "," + (pnlMaintitleFont.Font.Size));
             xml.SetValue("MainTitleAlign", rbtMainTitleAlignText);
 
             xml.SetValue("SubTitle", txtSubTitle.Text);
             xml.SetValue("SubTitleBackColor", picSubTitleBackColor.BackColor.ToArgb().ToString());
             xml.SetValue("SubTitleForeColor", picSubTitleForeColor.BackColor.ToArgb().ToString());
-            xml.SetValue("SubTitleFont", pnlSubTitleFont.Font.FontFamily.Name.ToString() + "," + pnlSubTitleFont.Font.Style + "," + (pnlSubTitleFont.Font.Size));
+            xml.SetValue("SubTitleFont", pnlSubTitleFont.Font.FontFamily.Name + "," + pnlSubTitleFont.Font.Style + "," + (pnlSubTitleFont.Font.Size));
             xml.SetValue("SubTitleAlign", rbtSubTitleAlignText);
 
             xml.SetValue("Footer", txtFooter.Text);
             xml.SetValue("FooterBackColor", picFooterBackColor.BackColor.ToArgb().ToString());
             xml.SetValue("FooterForeColor", picFooterForeColor.BackColor.ToArgb().ToString());
-            xml.SetValue("FooterFont", pnlFooterFont.Font.FontFamily.Name.ToString() + "," + pnlFooterFont.Font.Style + "," + (pnlFooterFont.Font.Size));
+            xml.SetValue("FooterFont", pnlFooterFont.Font.FontFamily.Name + "," + pnlFooterFont.Font.Style + "," + (pnlFooterFont.Font.Size));
             xml.SetValue("FooterAlign", rbtFooterAlignText);
             xml.SetValue("TableAlign", rbtTableAlignText);
             xml.SetValue("ColumnWidthMode", rbtColumnWidthModeText);

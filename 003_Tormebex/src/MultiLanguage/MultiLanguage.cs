@@ -41,7 +41,7 @@ namespace MultiLanguage
             ButtonItem m_Item_SelectLanguage = null;
             ButtonItem m_Item_SelectAdd = null;
 
-            String[] strTmp = GetSurpportLanguages();
+            String[] strTmp = GetSupportLanguages();
             foreach (String strItem in strTmp)
             {
                 m_Item_SelectLanguage = new ButtonItem();
@@ -60,7 +60,7 @@ namespace MultiLanguage
         /// </summary>
         public void CreateLanguageMenu(ButtonX btnMain)
         {
-            String[] strTmp = GetSurpportLanguages();
+            String[] strTmp = GetSupportLanguages();
             foreach (String strItem in strTmp)
             {
                 ButtonItem m_Item_SelectAdd = new ButtonItem(strItem);
@@ -74,7 +74,7 @@ namespace MultiLanguage
 
         private void btnLanguage_Click(object sender, EventArgs e)
         {
-            Language = ((sender as ButtonItem) as BaseItem).Name.Replace("Language", "");
+            Language = (sender as ButtonItem).Name.Replace("Language", "");
 
             SelectLanguage(Language);
 
@@ -89,7 +89,7 @@ namespace MultiLanguage
         {
             ToolStripMenuItem m_Item = new ToolStripMenuItem() { Name = "mnuItemDisplayLanguage" };
 
-            String[] strTmp = GetSurpportLanguages();
+            String[] strTmp = GetSupportLanguages();
             foreach (String strItem in strTmp)
             {
                 ToolStripMenuItem m_Item_SelectLanguage = new ToolStripMenuItem() { Name = strItem };
@@ -106,7 +106,7 @@ namespace MultiLanguage
         /// 获取XML中支持的语言
         /// </summary>
         /// <returns></returns>
-        private String[] GetSurpportLanguages()
+        private String[] GetSupportLanguages()
         {
             Dictionary<int, String> strLanguageDic = new Dictionary<int, string>();
             if (xml == null)
@@ -134,7 +134,6 @@ namespace MultiLanguage
         private void FindDGV(Control control)
         {
             EventHandler handler = null;
-            handler = null;
             foreach (Control c in control.Controls)
             {
                 if (c is DataGridView)
@@ -283,9 +282,7 @@ namespace MultiLanguage
                     coNode = FormNode.SelectSingleNode(o.Name);
                     if (coNode != null)
                     {
-                        String strTemp = "";
-                        strTemp = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
-                        o.Text = strTemp;
+                        o.Text = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
                     }
                 }
                 catch (Exception)
@@ -335,9 +332,7 @@ namespace MultiLanguage
                     coNode = FormNode.SelectSingleNode(co.Name);
                     if (coNode != null)
                     {
-                        String strTemp = "";
-                        strTemp = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
-                        co.Text = strTemp;
+                        co.Text = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
                     }
                     if (co.Controls.Count > 0)
                     {
@@ -389,17 +384,13 @@ namespace MultiLanguage
                         coNode = FormNode.SelectSingleNode(it.Name);
                         if (coNode != null)
                         {
-                            String strTemp = "";
-                            strTemp = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
-                            it.Text = strTemp;
+                            it.Text = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
                         }
 
                         coNode = FormNode.SelectSingleNode(it.Name + "ToolTip");
                         if (coNode != null)
                         {
-                            String strTemp = "";
-                            strTemp = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
-                            it.Tooltip = strTemp;
+                            it.Tooltip = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
                         }
                         
                         if (it.SubItems.Count > 0)
@@ -420,17 +411,13 @@ namespace MultiLanguage
                 coNode = FormNode.SelectSingleNode(it.Name);
                 if (coNode != null)
                 {
-                    String strTemp = "";
-                    strTemp = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
-                    it.Text = strTemp;
+                    it.Text = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
                 }
 
                 coNode = FormNode.SelectSingleNode(it.Name + "ToolTip");
                 if (coNode != null)
                 {
-                    String strTemp = "";
-                    strTemp = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
-                    it.Tooltip = strTemp;
+                    it.Tooltip = coNode.Attributes[Language].Value.Replace(@"\n", System.Environment.NewLine).Trim();
                 }
 
                 if (it.SubItems.Count > 0)
@@ -686,13 +673,11 @@ namespace MultiLanguage
         /// <param name="control">传入的控件，其实它相当于一个容器，其中包括菜单集合对象MenuStrip</param>
         private void LoadMenuStripLanguage(Control control)
         {
-            MenuStrip m = new MenuStrip();
-            m = (MenuStrip)control;
+            MenuStrip m = (MenuStrip)control;
             for (int i = 0; i < m.Items.Count; i++)
             {
                 ToolStripItem ms = m.Items[i];
-                ToolStripMenuItem MenuItem = new ToolStripMenuItem();
-                MenuItem = ms as ToolStripMenuItem;
+                ToolStripMenuItem MenuItem = ms as ToolStripMenuItem;
                 if (MenuItem == null) continue;
                 XmlNode node = MenuItem.Name.Length > 0 ? FormNode.SelectSingleNode(MenuItem.Name) : null;
                 if (node != null)
@@ -710,8 +695,7 @@ namespace MultiLanguage
         /// <param name="control">传入的控件，其实它相当于一个容器，其中包括StatusStrip</param>
         private void LoadStatusStripLanguage(Control control)
         {
-            StatusStrip sts = new StatusStrip();
-            sts = (StatusStrip)control;
+            StatusStrip sts = (StatusStrip)control;
             for (int i = 0; i < sts.Items.Count; i++)
             {
                 ToolStripItem stt = sts.Items[i];
@@ -765,13 +749,10 @@ namespace MultiLanguage
         public void SelectLanguage(object sender, EventArgs e)
         {
             xml = null;
-            ToolStripMenuItem ms = new ToolStripMenuItem();
-            ms = (ToolStripMenuItem)sender;
+            ToolStripMenuItem ms = (ToolStripMenuItem)sender;
 
-            Control c = null;//建立一个控件，用于找到菜单的上一级控件
-            ToolStripMenuItem msi = new ToolStripMenuItem();
-            c = ms.OwnerItem.Owner.Parent;
-            msi = (ToolStripMenuItem)ms.OwnerItem;
+            Control c = ms.OwnerItem.Owner.Parent;//用于找到菜单的上一级控件
+            ToolStripMenuItem msi = (ToolStripMenuItem)ms.OwnerItem;
             foreach (ToolStripMenuItem it in msi.DropDownItems)
             {
                 it.Enabled = true;

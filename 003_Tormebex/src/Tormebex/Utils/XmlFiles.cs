@@ -26,7 +26,6 @@ namespace Tormebex.Utils
         }
         public XmlFiles(string strFileName)
         {
-            this.FileName = "";
             this.FileName = strFileName;
         }
 
