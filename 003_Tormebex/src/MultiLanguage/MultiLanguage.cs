@@ -488,7 +488,6 @@ namespace MultiLanguage
         private void InitXml()
         {
             string strEncoding = "GB2312";//初始化当前语言对应的编码
-            StreamReader m_srReader = null;
             if (Language == "")
             {
                 if (!File.Exists(Application.StartupPath + "\\CurrentLanguage.dat"))
@@ -517,8 +516,6 @@ namespace MultiLanguage
                     break;
                 }
             }
-            m_srReader = new StreamReader(LanguageFile, Encoding.UTF8);
-            m_srReader.Close();
             LanguageEncode = strEncoding;
             xml.Load(LanguageFile);
         }
