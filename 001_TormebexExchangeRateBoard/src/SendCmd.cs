@@ -196,19 +196,7 @@ namespace Tormebex.ExchangeRateBoard
 
         public static byte[] GetDateNowBytes()
         {
-            List<byte> bytes = new List<byte>();
-
-            string year = System.DateTime.Now.Year.ToString();
-            bytes.Add(Convert.ToByte(year.Substring(0, 2)));
-            bytes.Add(Convert.ToByte(year.Substring(2)));
-            bytes.Add((byte)System.DateTime.Now.Month);
-            bytes.Add((byte)System.DateTime.Now.Day);
-            bytes.Add((byte)(System.DateTime.Now.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)System.DateTime.Now.DayOfWeek));
-            bytes.Add((byte)System.DateTime.Now.Hour);
-            bytes.Add((byte)System.DateTime.Now.Minute);
-            bytes.Add((byte)System.DateTime.Now.Second);
-
-            return bytes.ToArray();
+            return Date.DateTimeToBytes(System.DateTime.Now);
         }
 
 
